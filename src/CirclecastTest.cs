@@ -1,0 +1,124 @@
+using UnityEngine;
+
+public class CirclecastTest : MonoBehaviour
+{
+    private Transform body;
+
+    RaycastHit2D hit;
+    RaycastHit hits;
+
+    Vector3 nextPosition = Vector3.zero;
+    Vector3 originPoint = Vector3.zero;
+
+    public float radius = 0.1f;
+    void Start()
+    {
+        body = transform;
+        
+    }
+
+    void FixedUpdate()
+    {
+        CheckGrounded(body.transform, radius);
+    }
+
+    void SphereCast()
+    {
+        hit = Physics2D.CircleCast(transform.position, radius, Vector3.down, 2);
+        if (hit)
+        {
+            var pointVector = (Vector3)hit.point - new Vector3(transform.position.x, transform.position.y);
+            var reflect = Vector3.Reflect(pointVector, hit.normal);
+
+            Debug.DrawLine(transform.position, hit.point, Color.red);
+            Debug.DrawRay(hit.point, reflect, Color.green);
+
+            var pointVector11 = new Vector2(transform.position.x, transform.position.y) - hit.point;
+
+            Debug.Log("Reflect angle = " + Vector3.Angle(pointVector11, reflect));
+
+            Debug.Log("Surface name: " + hit.collider.name);
+        }
+    }
+
+    /// <summary>
+    /// Returns true for the first non-player hit whose point lies within 0.3 units vertically of
+    /// the computed contact point on the circle.
+    /// </summary>
+    bool CheckGrounded(Transform center, float radius)
+    {
+        RaycastHit2D[] hits;
+        Vector3 nextPosition = Vector3.zero;
+        hits = Physics2D.CircleCastAll(center.position, radius, Vector2.down, 1);
+        // Unused distance value.
+        var distance = new Vector3(100, 100, 100);
+        for (int i = 0; i < hits.Length; i++)
+        {
+            hit = hits[i];
+            // Player-layer hits are skipped so the body does not ground on its own colliders.
+            if (hit.collider.gameObject.layer != LayerMask.NameToLayer(PhysicalLayers.PLAYER))
+            {
+                var hitPointToCentroidVector = (hit.centroid - hit.point).normalized;
+
+                var hitPointToCentroidVectorFull = new Vector2(hit.centroid.x - 1, hit.centroid.y);
+                var hitPointToCentroidVectorFull1 = (hit.centroid - hitPointToCentroidVectorFull).normalized;
+
+                var angle = Vector2.Angle(hitPointToCentroidVector, hitPointToCentroidVectorFull1);
+                // Contact point on the circle's rim, at the angle between centroid-to-hit and the
+                // horizontal.
+                var bodyPos = new Vector3((body.position.x - (radius * Mathf.Cos(angle * Mathf.Deg2Rad))), (body.position.y - (radius * Mathf.Sin(angle * Mathf.Deg2Rad))), body.position.z);
+                
+                originPoint = bodyPos; 
+
+                var pointYDiffer = Mathf.Abs(hit.point.y - bodyPos.y);
+                if(pointYDiffer <= 0.3f)
+
+                {
+
+                    var hitPoint1 = new Vector2(hit.point.x, hit.point.y + 1);
+                    var pointVector11 = hit.point - hitPoint1;
+
+                    var reflect1 = Vector2.Reflect(pointVector11, hit.normal);
+
+                    var pointVector = hitPoint1 - hit.point;
+
+                    // Half the angle between straight up and the reflection of straight down,
+                    // signed by the reflection's x direction.
+                    var normalAngle = Vector3.Angle(pointVector, reflect1) / 2;
+
+                    var wer = 0f;
+                    if(reflect1.x > 0)
+                    {
+                        wer = -1;
+                    }
+                    else
+                    {
+                        wer = 1;
+                    }
+
+                    normalAngle = normalAngle * wer;
+
+                    // Places the next point half a unit from the hit along the signed normal
+                    // angle.
+                    this.nextPosition = new Vector3(hit.point.x + (Mathf.Cos(normalAngle * Mathf.Deg2Rad)*0.5f), hit.point.y + (Mathf.Sin(normalAngle * Mathf.Deg2Rad) * 0.5f), 0);
+                    Debug.DrawLine(hitPoint1, hit.point, Color.gray);
+                    Debug.DrawRay(hit.point, reflect1, Color.black);
+
+                    Debug.Log("Angle normal = " + normalAngle);
+
+                    Debug.DrawLine(center.position, bodyPos, Color.green);
+                    Debug.DrawLine(hit.centroid, hit.point, Color.red);
+                    return true;
+                }
+            }
+        }
+        return false;
+    }
+
+    private void OnDrawGizmos()
+    {
+        Gizmos.DrawSphere(originPoint, 0.025f);
+        Gizmos.DrawSphere(hit.point, 0.025f);
+        Gizmos.DrawSphere(nextPosition, 0.05f);
+    }
+}
