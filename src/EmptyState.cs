@@ -17,4 +17,13 @@ public class EmptyState : LevelState
     {
         base.SwitchState();
     }
+
+    public override LevelState UpdateState(GameManager input)
+    {
+        return _state;
+    }
+
+    protected override void Dispose()
+    {
+    }
 }

@@ -25,4 +25,8 @@ public class IntroState : LevelState
     {
         return new PrebuildState(input);
     }
+
+    protected override void Dispose()
+    {
+    }
 }

@@ -253,6 +253,10 @@ public class PrebuildState : LevelState
         return _state;
     }
 
+    protected override void Dispose()
+    {
+    }
+
     /// <summary>
     /// Отправка событий для аналитики
     /// </summary>

@@ -1,0 +1,10 @@
+/// <summary>
+/// Kinds of spawnable items, and the worlds.
+/// </summary>
+public enum CustomItemType
+{
+	Character,
+	Coin,
+	Forest,
+	Desert
+}

@@ -1,0 +1,7 @@
+public class GameScreen : ScreenSwitcher
+{
+	public void ShowConfirmationPopUp()
+	{
+		ToggleScreen(ToggleUIObjects.PurchaseConfirmation);
+	}
+}

@@ -1,0 +1,9 @@
+namespace DataTransfer
+{
+	/// <summary>
+	/// Marks what listens on the DataRouter.
+	/// </summary>
+	public interface IDataObserver
+	{
+	}
+}

@@ -1,0 +1,4 @@
+public static class PhysicalLayers
+{
+	public const string PLAYER = "Player";
+}

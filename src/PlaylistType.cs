@@ -1,0 +1,5 @@
+public enum PlaylistType
+{
+	CheckpointReached,
+	LevelClearTheme
+}

@@ -1,0 +1,4 @@
+public static class PoolName
+{
+	public const string VISUAL_EFFECTS = "VisualEffects";
+}

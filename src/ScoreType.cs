@@ -1,0 +1,9 @@
+public enum ScoreType
+{
+	CommonCollectable,
+	RareCollectable,
+	PowerUpUse,
+	Revive,
+	ExpiriencedExplorerBonus,
+	HustlerBonus
+}
