@@ -16,6 +16,7 @@ public class CampaignRunState : RunningState, IDataObserver
 	public CampaignRunState(GameManager gameManager, bool isNewRun) : base(gameManager)
 	{
 		_player = gameManager.player;
+		_gameManager.ui.ToggleScreen(ToggleUIObjects.Game);
 		_cameraBehaviour.SetTarget = _player.transform;
 		_player.DeathEvent += OnPlayerDead;
 		DataRouter.SubscribeTo(DataType.PlayerInterract, OnFirstInterract);

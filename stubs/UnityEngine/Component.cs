@@ -5,6 +5,12 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 
+		public override string name
+		{
+			get { return gameObject.name; }
+			set { gameObject.name = value; }
+		}
+
 		public Transform transform
 		{
 			get { return gameObject.transform; }
