@@ -47,12 +47,12 @@ public class PendulumInitialState : PendulumState
 
         /// Recalculate limit angle for current startPos
         
-        var tempCurrentPercent = initialAngle / _limitAngle * 100;
+        var tempCurrentPercent = Mathf.Abs(initialAngle) / _limitAngle * 100;
         var tempDesiredSwingAngle = _limitAngle;
 
-        // Rounds the target angle up to the next threshold step of the limit. With limit 80 and
-        // threshold 30, a start of 20 degrees is 25 percent, giving 30 percent of 80, or 24
-        // degrees.
+        // Rounds the target angle up to the next threshold step of the limit, on the start's side.
+        // With limit 80 and threshold 30, a start of 20 degrees is 25 percent, giving 30 percent
+        // of 80, or 24 degrees (-24 for a start of -20).
         if (tempCurrentPercent < 100)
         {
             // A start at or above the last step keeps the full limit angle.
@@ -71,7 +71,7 @@ public class PendulumInitialState : PendulumState
         }
 
         _stringLength = stringLength;
-        _desiredSwingAngle = tempDesiredSwingAngle;
+        _desiredSwingAngle = tempDesiredSwingAngle * Mathf.Sign(initialAngle);
 
         _currentAngle = initialAngle;
     }

@@ -60,8 +60,8 @@ public class PendulumRecalculationState : PendulumState
         var tempAngularAcceleration = (float)0;
         if (tempDesiredSwingStartAngle < 0)
         {
-            // Each step uses the fixed current angle, so acceleration is constant; a step with the
-            // wrong sign or zero size keeps this loop from ending.
+            // Each step uses the fixed current angle, so acceleration is constant and always moves
+            // the target towards it.
             while (tempDesiredSwingStartAngle < currentAngle)
             {
                 var sinA = Mathf.Sin(_currentAngle * Mathf.Deg2Rad);

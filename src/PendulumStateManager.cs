@@ -38,12 +38,13 @@ public class PendulumStateManager
     }
 
     /// <summary>
-    /// First call moves to recalculation, the second to swing; after that the swing state keeps
-    /// itself.
+    /// Gives the current state's position, then advances the state: the start position, the
+    /// recalculated one, then the swing, which keeps itself.
     /// </summary>
     public Vector2 Move()
     {
+        var position = _state.CalculatePosition();
         _state = _state.UpdateState();
-        return _state.CalculatePosition();
+        return position;
     }
 }
