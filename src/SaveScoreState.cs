@@ -80,7 +80,7 @@ public class SaveScoreState : LevelState, IDataSender
 
 	private void OnAchievementUpdated()
 	{
-		_nextState = new TrophyState(_gameManager);
+		_state = _nextState = new TrophyState(_gameManager);
 	}
 
 	private void OnPause(bool value)

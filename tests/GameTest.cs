@@ -46,11 +46,6 @@ public abstract class GameTest
 		return AnalyticsService.events.Count(e => e.StartsWith(start));
 	}
 
-	protected static GameObject Shown(string objectName)
-	{
-		return Object.FindObjectsOfType<Transform>().First(t => t.name == objectName).gameObject;
-	}
-
 	protected static string Logged(Action action)
 	{
 		var console = Console.Out;
