@@ -23,15 +23,5 @@ namespace UnityEngine
 					value.children.Add(this);
 			}
 		}
-
-		public int childCount
-		{
-			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
 	}
 }
