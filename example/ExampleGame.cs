@@ -137,16 +137,18 @@ public class ExampleGame
 	private static void Click(DataType type, bool value)
 	{
 		var button = Object.FindObjectsOfType<DataSenderBool>().FirstOrDefault(b => b.dataType == type && b.data == value);
-		if (button == null)
+		bool made = button == null;
+		if (made)
 		{
 			button = new GameObject("Button").AddComponent<DataSenderBool>();
 			button.dataType = type;
 			button.data = value;
-			button.gameObject.SendMessage("OnClick");
-			Object.Destroy(button.gameObject);
-			return;
 		}
 		button.gameObject.SendMessage("OnClick");
+		if (made)
+		{
+			Object.Destroy(button.gameObject);
+		}
 	}
 
 	private static void Send(DataType type, string value)
@@ -175,15 +177,17 @@ public class ExampleGame
 	public string Status()
 	{
 		var gm = GameManager;
+		var state = State;
+		var coins = Coins;
 		var screens = gm.ui.screens.Concat(gm.ui.gameScreen.screens).Where(s => s.activeInHierarchy).Select(s => s.name);
 		var scores = Enum.GetValues(typeof(ScoreType)).Cast<ScoreType>()
 			.Where(t => ScoreManager.GetCurrentScoreByType(t) != 0)
 			.Select(t => t + ":" + ScoreManager.GetCurrentScoreByType(t));
-		return "state=" + (State == null ? "-" : State.GetType().Name)
+		return "state=" + (state == null ? "-" : state.GetType().Name)
 			+ " screen=" + string.Join("/", screens)
 			+ " level=" + GameRoot.Level.GetCurrentLevel().ID
 			+ " player=" + (gm.player ? gm.player.transform.position.ToString() : "-")
-			+ " coins=" + Coins.CollectedCoins() + "/" + Coins.TotalCoins
+			+ " coins=" + coins.CollectedCoins() + "/" + coins.TotalCoins
 			+ " scores={" + string.Join(",", scores) + "}";
 	}
 

@@ -27,8 +27,7 @@ namespace UnityEngine.SceneManagement
 		{
 			if (mode == LoadSceneMode.Single)
 			{
-				foreach (var go in GameObject.all.ToArray())
-					go.DestroyHierarchy();
+				GameObject.DestroyAll();
 				_scenes.Clear();
 			}
 			_scenes.Add(new Scene { buildIndex = sceneBuildIndex, name = "Scene" + sceneBuildIndex });

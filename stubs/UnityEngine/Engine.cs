@@ -65,8 +65,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Reset()
 		{
-			foreach (var go in GameObject.all.ToArray())
-				go.DestroyHierarchy();
+			GameObject.DestroyAll();
 			SceneManager.Reset();
 			Time.time = 0;
 			Time.timeScale = 1;
