@@ -92,9 +92,9 @@ public class PendulumRecalculationState : PendulumState
 
         _currentAngle = tempDesiredSwingStartAngle;
 
-        // Position is measured from the start position, not the pivot, unlike the swing state.
-        var pivotX = _manager.startPos.x + _stringLength * Mathf.Sin(-_currentAngle * Mathf.Deg2Rad);
-        var pivotY = _manager.startPos.y - _stringLength * Mathf.Cos(_currentAngle * Mathf.Deg2Rad);
+        // Position is measured from the pivot, as in the swing state.
+        var pivotX = _manager.pivot.x + _stringLength * Mathf.Sin(-_currentAngle * Mathf.Deg2Rad);
+        var pivotY = _manager.pivot.y - _stringLength * Mathf.Cos(_currentAngle * Mathf.Deg2Rad);
         _recalculatedPosition = new Vector2(pivotX, pivotY);
 
         Debug.Log(tempDesiredSwingStartAngle.ToString());

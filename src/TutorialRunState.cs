@@ -11,7 +11,6 @@ public class TutorialRunState : RunningState, IDataObserver
 {
 	private Player _player;
 	private Tutorialmanager _tutorialManager;
-	private GameObject _tutorialLayer;
 	private Scene _tutorialScene;
 
 	public TutorialRunState(GameManager gameManager, Player player) : base(gameManager)
@@ -103,7 +102,7 @@ public class TutorialRunState : RunningState, IDataObserver
 
 	private void OnTutorialContinue()
 	{
-		UnityEngine.Object.Destroy(_tutorialLayer);
+		SceneManager.UnloadScene(_tutorialScene.name);
 		StopTime(false);
 		_gameManager.ui.ToggleScreen(ToggleUIObjects.Game);
 	}

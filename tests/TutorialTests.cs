@@ -27,6 +27,7 @@ public class TutorialTests : GameTest
 		Assert.Equal("Checkpoint2", Manager.spawnPoint.name);
 		Assert.Equal("Magnet", powers.GetPower(SlotType.Main).id);
 		Assert.StartsWith("state=TutorialRunState screen=Game", Run("click TutorialContinue"));
+		Assert.Equal(1, SceneManager.sceneCount);
 		Assert.Equal(1, Time.timeScale);
 
 		Run("send SavePosition 20,1,0");
