@@ -40,7 +40,7 @@ public class ExampleGame
 		_goods = new List<GoodInfo>
 		{
 			new GoodInfo { id = "rex", name = "Rex", speed = 5, health = 1, debufInfluence = 0.5f, trait = Config.HUSTLER_TRAIT, secondaryTrait = "Sprint" },
-			new GoodInfo { id = "scout", name = "Scout", speed = 4, health = 2, debufInfluence = 0.2f, trait = Config.EXPIEREIENCED_EXPLORER_TRAIT, secondaryTrait = "Sprint" },
+			new GoodInfo { id = "scout", name = "Scout", speed = 4, health = 2, debufInfluence = 0.2f, trait = Config.EXPERIENCED_EXPLORER_TRAIT, secondaryTrait = "Sprint" },
 			new GoodInfo { id = "Magnet", name = "Magnet" },
 			new GoodInfo { id = "Shield", name = "Shield" }
 		};
@@ -50,7 +50,7 @@ public class ExampleGame
 			new PowerUpInfo { id = "Shield", powerUpType = DataType.Shield, balance = 0 },
 			new PowerUpInfo { id = "Sprint", powerUpType = DataType.Sprint },
 			new PowerUpInfo { id = Config.HUSTLER_TRAIT, powerUpType = DataType.Hustler },
-			new PowerUpInfo { id = Config.EXPIEREIENCED_EXPLORER_TRAIT, powerUpType = DataType.ExpiriencedExplorer }
+			new PowerUpInfo { id = Config.EXPERIENCED_EXPLORER_TRAIT, powerUpType = DataType.ExpiriencedExplorer }
 		};
 		GameRoot.Level = new LevelManager(_worlds);
 		GameRoot.Level.SelectLevel(levelId);

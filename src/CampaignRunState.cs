@@ -49,7 +49,7 @@ public class CampaignRunState : RunningState, IDataObserver
 		{
 			_state = new HustlerState(_gameManager);
 		}
-		else if (HasTrait(Config.EXPIEREIENCED_EXPLORER_TRAIT))
+		else if (HasTrait(Config.EXPERIENCED_EXPLORER_TRAIT))
 		{
 			_state = new ExpiriencedExplorerState(_gameManager);
 		}

@@ -1,10 +1,10 @@
 public static class Config
 {
-	public const int EXPIEREIENCED_EXPLORER_BONUS = 5;
+	public const int EXPERIENCED_EXPLORER_BONUS = 5;
 
 	/// <summary>
 	/// Trait ids that choose the level's end.
 	/// </summary>
 	public const string HUSTLER_TRAIT = "Hustler";
-	public const string EXPIEREIENCED_EXPLORER_TRAIT = "ExpiriencedExplorer";
+	public const string EXPERIENCED_EXPLORER_TRAIT = "ExpiriencedExplorer";
 }

@@ -27,7 +27,7 @@ public class ExpiriencedExplorerState : LevelState
 
 		int totalCoins = _gameManager.spawnManagersCollection.GetItem<GameObject>(CustomItemType.Coin).GetComponent<CoinManager>().TotalCoins;
 
-		int bonus = Config.EXPIEREIENCED_EXPLORER_BONUS;
+		int bonus = Config.EXPERIENCED_EXPLORER_BONUS;
 
 		// The bonus never exceeds the coins still uncollected, e.g. 100 total, 95 collected caps
 		// it at 5; if collected exceeds total the range is inverted.

@@ -55,6 +55,6 @@ public class RunTests : GameTest
 		Start(ExampleGame.FirstLevel, dog, "frames 2", "click PlayerInterract");
 
 		Assert.StartsWith("state=" + state, Run("send ReachLevelEnd"));
-		Assert.Equal(dog == "scout" ? Config.EXPIEREIENCED_EXPLORER_BONUS : 0, ScoreManager.GetStoredScoreByType(ScoreType.ExpiriencedExplorerBonus));
+		Assert.Equal(dog == "scout" ? Config.EXPERIENCED_EXPLORER_BONUS : 0, ScoreManager.GetStoredScoreByType(ScoreType.ExpiriencedExplorerBonus));
 	}
 }
