@@ -19,7 +19,7 @@ public class CirclecastTest : MonoBehaviour
 
     void FixedUpdate()
     {
-        CheckGrounded(body.transform, radius);
+        CheckGrounded(body, radius);
     }
 
     void SphereCast()
@@ -33,9 +33,9 @@ public class CirclecastTest : MonoBehaviour
             Debug.DrawLine(transform.position, hit.point, Color.red);
             Debug.DrawRay(hit.point, reflect, Color.green);
 
-            var pointVector11 = new Vector2(transform.position.x, transform.position.y) - hit.point;
+            var hitToCenterVector = new Vector2(transform.position.x, transform.position.y) - hit.point;
 
-            Debug.Log("Reflect angle = " + Vector3.Angle(pointVector11, reflect));
+            Debug.Log("Reflect angle = " + Vector3.Angle(hitToCenterVector, reflect));
 
             Debug.Log("Surface name: " + hit.collider.name);
         }
@@ -48,10 +48,7 @@ public class CirclecastTest : MonoBehaviour
     bool CheckGrounded(Transform center, float radius)
     {
         RaycastHit2D[] hits;
-        Vector3 nextPosition = Vector3.zero;
         hits = Physics2D.CircleCastAll(center.position, radius, Vector2.down, 1);
-        // Unused distance value.
-        var distance = new Vector3(100, 100, 100);
         for (int i = 0; i < hits.Length; i++)
         {
             hit = hits[i];
@@ -60,10 +57,10 @@ public class CirclecastTest : MonoBehaviour
             {
                 var hitPointToCentroidVector = (hit.centroid - hit.point).normalized;
 
-                var hitPointToCentroidVectorFull = new Vector2(hit.centroid.x - 1, hit.centroid.y);
-                var hitPointToCentroidVectorFull1 = (hit.centroid - hitPointToCentroidVectorFull).normalized;
+                var pointLeftOfCentroid = new Vector2(hit.centroid.x - 1, hit.centroid.y);
+                var centroidRightVector = (hit.centroid - pointLeftOfCentroid).normalized;
 
-                var angle = Vector2.Angle(hitPointToCentroidVector, hitPointToCentroidVectorFull1);
+                var angle = Vector2.Angle(hitPointToCentroidVector, centroidRightVector);
                 // Contact point on the circle's rim, at the angle between centroid-to-hit and the
                 // horizontal.
                 var bodyPos = new Vector3((body.position.x - (radius * Mathf.Cos(angle * Mathf.Deg2Rad))), (body.position.y - (radius * Mathf.Sin(angle * Mathf.Deg2Rad))), body.position.z);
@@ -75,34 +72,34 @@ public class CirclecastTest : MonoBehaviour
 
                 {
 
-                    var hitPoint1 = new Vector2(hit.point.x, hit.point.y + 1);
-                    var pointVector11 = hit.point - hitPoint1;
+                    var pointAboveHit = new Vector2(hit.point.x, hit.point.y + 1);
+                    var downVector = hit.point - pointAboveHit;
 
-                    var reflect1 = Vector2.Reflect(pointVector11, hit.normal);
+                    var reflectedDown = Vector2.Reflect(downVector, hit.normal);
 
-                    var pointVector = hitPoint1 - hit.point;
+                    var upVector = pointAboveHit - hit.point;
 
                     // Half the angle between straight up and the reflection of straight down,
                     // signed by the reflection's x direction.
-                    var normalAngle = Vector3.Angle(pointVector, reflect1) / 2;
+                    var normalAngle = Vector3.Angle(upVector, reflectedDown) / 2;
 
-                    var wer = 0f;
-                    if(reflect1.x > 0)
+                    var angleSign = 0f;
+                    if(reflectedDown.x > 0)
                     {
-                        wer = -1;
+                        angleSign = -1;
                     }
                     else
                     {
-                        wer = 1;
+                        angleSign = 1;
                     }
 
-                    normalAngle = normalAngle * wer;
+                    normalAngle = normalAngle * angleSign;
 
                     // Places the next point half a unit from the hit along the signed normal
                     // angle.
-                    this.nextPosition = new Vector3(hit.point.x + (Mathf.Cos(normalAngle * Mathf.Deg2Rad)*0.5f), hit.point.y + (Mathf.Sin(normalAngle * Mathf.Deg2Rad) * 0.5f), 0);
-                    Debug.DrawLine(hitPoint1, hit.point, Color.gray);
-                    Debug.DrawRay(hit.point, reflect1, Color.black);
+                    nextPosition = new Vector3(hit.point.x + (Mathf.Cos(normalAngle * Mathf.Deg2Rad)*0.5f), hit.point.y + (Mathf.Sin(normalAngle * Mathf.Deg2Rad) * 0.5f), 0);
+                    Debug.DrawLine(pointAboveHit, hit.point, Color.gray);
+                    Debug.DrawRay(hit.point, reflectedDown, Color.black);
 
                     Debug.Log("Angle normal = " + normalAngle);
 
