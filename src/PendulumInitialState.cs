@@ -59,8 +59,7 @@ public class PendulumInitialState : PendulumState
             var count = Mathf.FloorToInt(100 / percentThreshold);
             for (int i = 1; i <= count; i++)
             {
-                var tempPercent = (float)0;
-                tempPercent = percentThreshold * i;
+                var tempPercent = percentThreshold * i;
                 if (tempCurrentPercent < tempPercent)
                 {
                     var ratioAngle = tempPercent / 100 * _limitAngle;

@@ -56,8 +56,8 @@ public class PendulumRecalculationState : PendulumState
     {
         var tempDesiredSwingStartAngle = desiredSwingStartAngle;
 
-        var summaryAngularAcceleration = (float)0;
-        var tempAngularAcceleration = (float)0;
+        var summaryAngularAcceleration = 0f;
+        var tempAngularAcceleration = 0f;
         if (tempDesiredSwingStartAngle < 0)
         {
             // Each step uses the fixed current angle, so acceleration is constant and always moves
@@ -93,9 +93,9 @@ public class PendulumRecalculationState : PendulumState
         _currentAngle = tempDesiredSwingStartAngle;
 
         // Position is measured from the pivot, as in the swing state.
-        var pivotX = _manager.pivot.x + _stringLength * Mathf.Sin(-_currentAngle * Mathf.Deg2Rad);
-        var pivotY = _manager.pivot.y - _stringLength * Mathf.Cos(_currentAngle * Mathf.Deg2Rad);
-        _recalculatedPosition = new Vector2(pivotX, pivotY);
+        var positionX = _manager.pivot.x + _stringLength * Mathf.Sin(-_currentAngle * Mathf.Deg2Rad);
+        var positionY = _manager.pivot.y - _stringLength * Mathf.Cos(_currentAngle * Mathf.Deg2Rad);
+        _recalculatedPosition = new Vector2(positionX, positionY);
 
         Debug.Log(tempDesiredSwingStartAngle.ToString());
     }

@@ -47,11 +47,9 @@ public class PendulumSwingState : PendulumState
         _angularVelocity += _angularAcceleration;
         _currentAngle += _angularVelocity * speed * Time.deltaTime;
 
-        var pivotX = _offsetPosition.x + _stringLength * Mathf.Sin(-_currentAngle * Mathf.Deg2Rad);
-        var pivotY = _offsetPosition.y - _stringLength * Mathf.Cos(_currentAngle * Mathf.Deg2Rad);
+        var positionX = _offsetPosition.x + _stringLength * Mathf.Sin(-_currentAngle * Mathf.Deg2Rad);
+        var positionY = _offsetPosition.y - _stringLength * Mathf.Cos(_currentAngle * Mathf.Deg2Rad);
 
-        var pivotVector = new Vector2(pivotX, pivotY);
-
-        return pivotVector;
+        return new Vector2(positionX, positionY);
     }
 }
