@@ -127,8 +127,8 @@ public class PrebuildState : LevelState
         //Если отсутствуют спавн поинты, то нужно создать уровень
         if (allSpawnPoints.Length == 0)
         {
-            GameObject l = GameRoot.Level.GetCurrentWorldInfo().GetCurrentLevelInfo().levelPrefab;
-            Object.Instantiate(l);
+            GameObject levelPrefab = GameRoot.Level.GetCurrentWorldInfo().GetCurrentLevelInfo().levelPrefab;
+            Object.Instantiate(levelPrefab);
 
             allSpawnPoints = Object.FindObjectsOfType<SpawnPoint>();
 
@@ -141,7 +141,7 @@ public class PrebuildState : LevelState
     /// </summary>
     private void InitPlayer(SpawnPoint[] allSpawnPoints)
     {
-        var player = (GameObject)Object.Instantiate(_gameManager.playerPrefab.gameObject);
+        var player = Object.Instantiate(_gameManager.playerPrefab.gameObject);
         SetPlayerDeafultPosition(player, allSpawnPoints);
         player.transform.position = _gameManager.defaultSpawnPosition;
         _player = player.GetComponent<Player>();
