@@ -5,11 +5,11 @@ using DataTransfer;
 /// </summary>
 public class PowerPurchaseState : LevelState
 {
+    private string _purchasedItemId;
+
     /// <summary>
     /// Opens the confirmation popup and waits for purchase events on the data router.
     /// </summary>
-    private string _purchasedItemId;
-
     public PowerPurchaseState(GameManager gameManager, string goodId)
         : base(gameManager)
     {
